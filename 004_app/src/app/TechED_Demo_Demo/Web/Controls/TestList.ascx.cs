@@ -4,10 +4,11 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.Linq;
-using TechED_Demo.Web.Data;
 
 namespace TechED_Demo.Web.Controls
 {
+    using TechED_Demo.Web.Data;
+
     public partial class TestList : System.Web.UI.UserControl
     {
         protected void Page_Load(object sender, EventArgs e)

@@ -3,11 +3,12 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using TechED_Demo.Web.Data;
 using TechED_Demo.Utility.ExtenMethods;
 
 namespace TechED_Demo.Web.Controls
 {
+    using TechED_Demo.Web.Data;
+
     public partial class AddNew : System.Web.UI.UserControl
     {
         protected void Page_Load(object sender, EventArgs e)
