@@ -25,7 +25,7 @@ mkdir -p .run/tmp
 sed -e "s#@WEB@#$WEB#" -e "s#@PORT@#$PORT#" -e "s#@FCGI_PORT@#$FCGI_PORT#" deploy/nginx.conf > .run/nginx.conf
 fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:$FCGI_PORT > .run/fastcgi.log 2>&1 &
 echo $! > .run/fastcgi.pid
-nginx -p "$ROOT/.run/" -c "$ROOT/.run/nginx.conf" &
+nginx -p "$ROOT/.run/" -c "$ROOT/.run/nginx.conf" > .run/nginx.log 2>&1 &
 echo $! > .run/nginx.pid
 for i in $(seq 60); do
     curl -sf -o /dev/null "http://127.0.0.1:$PORT/Default.aspx" && break
