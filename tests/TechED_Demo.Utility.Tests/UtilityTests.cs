@@ -27,6 +27,9 @@ namespace TechED_Demo.Utility.Tests
         public DateTime DateTime { get; set; }
         public Guid Guid { get; set; }
         public string String { get; set; }
+        public int? NullableInt32 { get; set; }
+        public bool Boolean { get; set; }
+        public DayOfWeek DayOfWeek { get; set; }
     }
 
     public class ExtenWebUITests
@@ -50,7 +53,8 @@ namespace TechED_Demo.Utility.Tests
             var container = Boxes("txtSByte", "-8", t, "txtByte", "200", t, "txtInt16", "-300", t, "txtUInt16", "60000", t,
                 "txtUInt32", "4000000000", t, "txtInt64", "-9000000000", t, "txtUInt64", "18000000000000000000", t,
                 "txtSingle", "1.5", t, "txtDouble", "2.25", t, "txtDecimal", "3.125", t, "txtDateTime", "2026-12-11 10:20:30", t,
-                "txtGuid", "5b2c1f0e-8f0a-4c4e-9d7e-1a2b3c4d5e6f", t, "txtInt32", "  ", t, "txtString", "other", "Other.Type");
+                "txtGuid", "5b2c1f0e-8f0a-4c4e-9d7e-1a2b3c4d5e6f", t,
+                "txtNullableInt32", "5", t, "txtBoolean", "true", t, "txtDayOfWeek", "Friday", t, "txtInt32", "  ", t, "txtString", "other", "Other.Type");
             container.WriteAllPropertyFromTextBox(ref sample);
 
             Assert.Equal((sbyte)-8, sample.SByte);
@@ -65,6 +69,9 @@ namespace TechED_Demo.Utility.Tests
             Assert.Equal(3.125m, sample.Decimal);
             Assert.Equal(new DateTime(2026, 12, 11, 10, 20, 30), sample.DateTime);
             Assert.Equal(new Guid("5b2c1f0e-8f0a-4c4e-9d7e-1a2b3c4d5e6f"), sample.Guid);
+            Assert.Equal(5, sample.NullableInt32);
+            Assert.True(sample.Boolean);
+            Assert.Equal(DayOfWeek.Friday, sample.DayOfWeek);
             Assert.Equal(42, sample.Int32);
             Assert.Equal("kept", sample.String);
         }

@@ -85,7 +85,8 @@ namespace TechED_Demo.Utility.ExtenMethods
             if (!string.IsNullOrEmpty(value))
             {
                 Object o;
-                switch (p.PropertyType.FullName)
+                Type type = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                switch (type.FullName)
                 {
                     case "System.SByte":
                         o = SByte.Parse(value);
@@ -126,8 +127,11 @@ namespace TechED_Demo.Utility.ExtenMethods
                     case "System.Guid":
                         o = new Guid(value);
                         break;
+                    case "System.Boolean":
+                        o = Boolean.Parse(value);
+                        break;
                     default:
-                        o = value;
+                        o = type.IsEnum ? Enum.Parse(type, value) : value;
                         break;
                 }
                 p.SetValue(obj, o, null);
