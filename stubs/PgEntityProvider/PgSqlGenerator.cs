@@ -1,6 +1,6 @@
 // Stand-in (stubs/): writes PostgreSQL SQL for the command trees that Entity Framework 4 hands the
 // small provider in stubs/PgEntityProvider: queries built of scan, filter, sort, limit and project
-// (one table, so every variable stands for the same row), and inserts. Constants become parameters.
+// (one table, so every variable stands for the same row), inserts and updates. Constants become parameters.
 using System;
 using System.Collections.Generic;
 using System.Data.Common.CommandTrees;
@@ -37,6 +37,13 @@ namespace PgEntityProvider
                     + (where == null ? "" : " WHERE " + where)
                     + (orderBy == null ? "" : " ORDER BY " + orderBy)
                     + (limit == null ? "" : " LIMIT " + limit);
+            }
+            var update = tree as DbUpdateCommandTree;
+            if (update != null && update.Returning == null)
+            {
+                return "UPDATE " + Table(update.Target.Expression)
+                    + " SET " + string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(c => Scalar(c.Property) + " = " + Scalar(c.Value)))
+                    + " WHERE " + Scalar(update.Predicate);
             }
             var insert = tree as DbInsertCommandTree;
             if (insert == null || insert.Returning != null)

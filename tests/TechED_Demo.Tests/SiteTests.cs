@@ -81,6 +81,13 @@ namespace TechED_Demo.Tests
             Assert.Contains("value=\"shown body\" name=\"AddNew1$txtBody\"", form);
             Assert.Contains("<input type=\"text\" name=\"AddNew1$txtId\"", Get("News.aspx?id=abc"));
 
+            Post("News.aspx?id=" + shown, form, new Dictionary<string, string>
+            {
+                { "AddNew1$txtId", shown.ToString() }, { "AddNew1$txtTitle", "Edited" },
+                { "AddNew1$txtPostDate", "2003-04-05" }, { "AddNew1$txtBody", "shown body" }, { "AddNew1$Button1", "Add" },
+            });
+            Assert.Equal("Edited", new TestDBEntities().News.First(it => it.Id == shown).Title);
+
             Post("News.aspx", Get("News.aspx"), new Dictionary<string, string>
             {
                 { "AddNew1$txtId", added.ToString() }, { "AddNew1$txtTitle", "Posted" },

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -30,7 +31,15 @@ namespace TechED_Demo.Web.Controls
         {
             News news = this.WriteAllPropertyFromTextBox<News>();
             var ctx = new TestDBEntities();
-            ctx.AddToNews(news);
+            int id;
+            int.TryParse(Request.QueryString["id"], out id);
+            if (id > 0)
+            {
+                ctx.AttachTo("News", news);
+                ctx.ObjectStateManager.ChangeObjectState(news, EntityState.Modified);
+            }
+            else
+                ctx.AddToNews(news);
             ctx.SaveChanges();
         }
     }
