@@ -6,7 +6,7 @@
 set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
-WEB=$ROOT/004_app/src/app/TechED_Demo_Demo/Web
+WEB=$ROOT/src/TechED_Demo.Web
 PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
 
