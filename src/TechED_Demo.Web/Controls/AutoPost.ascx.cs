@@ -17,31 +17,28 @@ namespace TechED_Demo.Web.Controls
                 string headLinkTextFormat = @"<td><a href=""javascript:void(0);"" onclick=""chooseall();"">{0}</a></td>";
                 string bodyTextFormat = @"<td align=""center""><input type=""text"" fieldName=""{0}"" style=""width:100px;text-align:center;"" /></td>";
                 var props = Type.GetType(ModelTypeName).GetProperties();
-                var fildNames = new List<string>();
+                var fieldNames = new List<string>();
                 foreach (var prop in props)
                 {
-                    fildNames.Add(prop.Name);
+                    fieldNames.Add(prop.Name);
                 }
 
                 var sbHeadText = new System.Text.StringBuilder();
-                foreach (var fieldName in fildNames)
+                foreach (var fieldName in fieldNames)
                 {
-                    var col = fieldName;
-                    sbHeadText.AppendFormat(headTextFormat, col);
+                    sbHeadText.AppendFormat(headTextFormat, fieldName);
                 }
 
                 var sbHeadLinkText = new System.Text.StringBuilder();
-                foreach (var fieldName in fildNames)
+                foreach (var fieldName in fieldNames)
                 {
-                    var col = fieldName;
-                    sbHeadLinkText.AppendFormat(headLinkTextFormat, col);
+                    sbHeadLinkText.AppendFormat(headLinkTextFormat, fieldName);
                 }
 
                 var sbBodyText = new System.Text.StringBuilder();
-                foreach (var fieldName in fildNames)
+                foreach (var fieldName in fieldNames)
                 {
-                    var col = fieldName;
-                    sbBodyText.AppendFormat(bodyTextFormat, col);
+                    sbBodyText.AppendFormat(bodyTextFormat, fieldName);
                 }
                 
                 litHead.Text = sbHeadText.ToString();
