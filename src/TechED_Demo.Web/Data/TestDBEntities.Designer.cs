@@ -112,16 +112,16 @@ namespace TechED_Demo.Web.Data
                 }
                 set
                 {
-                    IdChanging(value);
+                    OnIdChanging(value);
                     ReportPropertyChanging("Id");
                     _Id = StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("Id");
-                    IdChanged();
+                    OnIdChanged();
                 }
             }
             private global::System.Int32 _Id;
-            partial void IdChanging(global::System.Int32 value);
-            partial void IdChanged();
+            partial void OnIdChanging(global::System.Int32 value);
+            partial void OnIdChanged();
             
             /// <summary>
             /// No Metadata Documentation available.
